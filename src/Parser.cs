@@ -130,6 +130,8 @@ namespace MathParser.v._3
                 {
                     // Evaluation stops at the first failing point, and nothing is drawn for this
                     // expression.
+                    // A repaint (null sender) shows no message; only a press of Draw does.
+                    if (sender == null) return;
                     MessageBox.Show(ex.Message);
                     return;//stop drawing
                 }
