@@ -13,7 +13,7 @@ namespace MathParserDataStructures
         // paras[k] names a variable whose value is values[k]
         public double Evaluate(string expr, char[] paras, double[] values)
         {
-            _expr = expr ?? "";
+            _expr = expr;
             _pos = 0;
             _paras = paras;
             _values = values;
