@@ -44,7 +44,9 @@ namespace MathParser.v._3
             // A minimized window gives a zero size, and Bitmap cannot be created with a zero
             // dimension.
             if (maxY == 0 || maxX == 0) return;
-            // A new bitmap is built each time so that its size follows the panel after a resize.
+            // A new bitmap is built each time so that its size follows the panel after a resize;
+            // the previous one is released first.
+            if (bitmap != null) bitmap.Dispose();
             bitmap = new Bitmap(maxX, maxY);//create bitmap again because when resize previous bitmap doesn't clear
             Graphics graphics = Graphics.FromImage(bitmap);//drawing graphics onto bitmap
             graphics.Clear(this.BackColor);//fill back ground color
@@ -69,9 +71,15 @@ namespace MathParser.v._3
                 // The y labels count down from 8 at the top to 0 at the axis.
                 graphics.DrawString((8 - i).ToString(), numberFont, color2, point2);
             }
+            numberFont.Dispose();
+            axisPen.Dispose();
+            graphics.Dispose();
             // Drawing through CreateGraphics is not kept by the form, so every Paint rebuilds the
             // whole picture.
-            this.CreateGraphics().DrawImage(bitmap, 0, 0);
+            using (Graphics formGraphics = this.CreateGraphics())
+            {
+                formGraphics.DrawImage(bitmap, 0, 0);
+            }
             // The bitmap was just rebuilt without the curve, so a non-empty expression is plotted
             // again here.
             if (!(string.IsNullOrEmpty(_tbFunction.Text))) btnDraw_Click(null, null);
@@ -147,10 +155,14 @@ namespace MathParser.v._3
             try
             {
                 //create graphics of bitmap
-                Graphics graphics = Graphics.FromImage(bitmap);
-                //draw curve based on grPoints
-                graphics.DrawLines(new Pen(Color.Blue), grPoints);
-                this.CreateGraphics().DrawImage(bitmap, 0, 0);//redraw 
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                using (Pen curvePen = new Pen(Color.Blue))
+                using (Graphics formGraphics = this.CreateGraphics())
+                {
+                    //draw curve based on grPoints
+                    graphics.DrawLines(curvePen, grPoints);
+                    formGraphics.DrawImage(bitmap, 0, 0);//redraw 
+                }
             }
             catch (OverflowException ex)
             {
@@ -167,14 +179,14 @@ namespace MathParser.v._3
 
         private void _btnSave_Click(object sender, EventArgs e)
         {
-            SaveFileDialog saveDialog = new SaveFileDialog();
+            using (SaveFileDialog saveDialog = new SaveFileDialog())
             {
                 saveDialog.FileName = "sample.jpg";
                 saveDialog.Filter = "*.jpg|*.jpg";
                 if (saveDialog.ShowDialog() == DialogResult.OK)
                 {
                     string fileName = saveDialog.FileName;
-                    bitmap.Save(fileName);
+                    bitmap.Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
                 }
             }
         }
