@@ -59,7 +59,7 @@ namespace MathParser.v._3
             graphics.DrawLine(axisPen, yLine0, yLineMax);//draw y Axis
             graphics.DrawLine(axisPen, xLine0, xLineMax);//draw x Axis
             Font numberFont = new Font(_tbFunction.Font, FontStyle.Italic);
-            Brush color2 = Brushes.Red;
+            Brush numberBrush = Brushes.Red;
             // There are eight intervals, so the labels run from 0 to 8 at steps of maxX / 10.
             float numberWidthX = (xLineMax.X - xLine0.X) / 8f;
             float numberWidthY = (yLine0.Y - yLineMax.Y) / 8f;
@@ -67,9 +67,9 @@ namespace MathParser.v._3
             {
                 PointF point1 = new PointF(i * numberWidthX + xStart - 5, xLine0.Y + 10);
                 PointF point2 = new PointF(yLine0.X - 20, i * numberWidthY + yStart - 5);
-                graphics.DrawString(i.ToString(), numberFont, color2, point1);
+                graphics.DrawString(i.ToString(), numberFont, numberBrush, point1);
                 // The y labels count down from 8 at the top to 0 at the axis.
-                graphics.DrawString((8 - i).ToString(), numberFont, color2, point2);
+                graphics.DrawString((8 - i).ToString(), numberFont, numberBrush, point2);
             }
             numberFont.Dispose();
             axisPen.Dispose();
@@ -117,7 +117,7 @@ namespace MathParser.v._3
             int maximumValue = 10;//by default 10
             // With the range 0 to 10 and 500 steps this is 0.02.
             double xIncrement = (maximumValue - minimumValue) / (double)maxSeries;//xIncrement of each step
-            double yValue = 0;//current x value passed to the expression
+            double xValue = 0;//current x value passed to the expression
 
             //create char array using to evaluating expression
             char[] paras = { 'x' };
@@ -129,7 +129,7 @@ namespace MathParser.v._3
                 grPoints[i].X = xStart + (float)(xScale * (i + 1));//+1 because start with one, first point
                 try
                 {
-                    values[0] = yValue;
+                    values[0] = xValue;
                     // One y unit is yStart pixels above the x axis, so with maxY 321 (yStart 32)
                     // f(x) = 2 lands at 321 - 32 - 64 = 225.
                     grPoints[i].Y = maxY - yStart - yStart * (float)math.Evaluate(expr, paras, values);
@@ -150,7 +150,7 @@ namespace MathParser.v._3
                     grPoints[i].X = grPoints[i - 1].X;
                     grPoints[i].Y = grPoints[i - 1].Y;
                 }
-                yValue += xIncrement;//move to next x value
+                xValue += xIncrement;//move to next x value
             }
             try
             {
