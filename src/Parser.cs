@@ -82,7 +82,7 @@ namespace MathParser.v._3
             }
             // The bitmap was just rebuilt without the curve, so a non-empty expression is plotted
             // again here.
-            if (!(string.IsNullOrEmpty(_tbFunction.Text))) btnDraw_Click(null, null);
+            if (!string.IsNullOrEmpty(_tbFunction.Text)) btnDraw_Click(null, null);
         }
 
         private void Parser_Resize(object sender, EventArgs e)
@@ -112,7 +112,7 @@ namespace MathParser.v._3
             int yStart = maxY / 10;
             int xStart = maxX / 10;
             // With maxX 251 this gives 0.502 pixels per step.
-            float xScale = maxX * 10f / 10f / maxSeries;//split width of graph into 500 points based on displace xScale
+            float xScale = (float)maxX / maxSeries;//split width of graph into 500 points based on displace xScale
             int minimumValue = 0;//by default 0
             int maximumValue = 10;//by default 10
             // With the range 0 to 10 and 500 steps this is 0.02.
@@ -126,7 +126,7 @@ namespace MathParser.v._3
             {
                 // One x unit is maxX / 10 pixels, matching the axis labels, so point i stands for
                 // x = i * 0.02 but is placed at step i + 1.
-                grPoints[i].X = xStart + (float)(xScale * (i + 1));//+1 because start with one, first point
+                grPoints[i].X = xStart + xScale * (i + 1);//+1 because start with one, first point
                 try
                 {
                     values[0] = xValue;
